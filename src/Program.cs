@@ -4,7 +4,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using XENAX_Ethernet_Installer.Properties;
 using TransferXENAXData;
-using LogHandler;
 
 namespace XENAX_Ethernet_Installer
 {

@@ -3909,7 +3909,7 @@ namespace XENAX_Ethernet_Installer {
             // pictureBoxLogo
             // 
             this.pictureBoxLogo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(45)))), ((int)(((byte)(45)))), ((int)(((byte)(45)))));
-            this.pictureBoxLogo.Image = global::XENAX_Ethernet_Installer.Properties.Resources.RalteDor_Logo;
+            this.pictureBoxLogo.Image = global::XENAX_Ethernet_Installer.Properties.Resources.Teldedex_Science_Logo;
             this.pictureBoxLogo.Location = new System.Drawing.Point(13, 2);
             this.pictureBoxLogo.Name = "pictureBoxLogo";
             this.pictureBoxLogo.Size = new System.Drawing.Size(465, 84);

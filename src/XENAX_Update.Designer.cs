@@ -161,6 +161,7 @@ namespace XENAX_Ethernet_Installer
             this.checkBoxApplication.TabIndex = 3;
             this.checkBoxApplication.Text = "Application";
             this.checkBoxApplication.UseVisualStyleBackColor = true;
+            this.checkBoxApplication.CheckedChanged += new System.EventHandler(this.checkBoxApplication_CheckedChanged);
             // 
             // checkBoxSMUFW
             // 
