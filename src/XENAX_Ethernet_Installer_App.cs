@@ -807,6 +807,7 @@ namespace XENAX_Ethernet_Installer {
                 cmdAF7 = getMACfromXENAX(udpClient, recvIpEndPoint);
                 xenaxData = new XenaxData(dataGridView, recvIpEndPoint, cmdAF7.macAddress, XenaxData.XenaxState.Online);
                 if (cmdAF7.id != null) {
+                    xenaxData.CmdAnswerF7 = cmdAF7;
                     xenaxData.Type = cmdAF7.id;
                     xenaxData.NewIPAddress = ipBytes[0] + "." + ipBytes[1] + "." + ipBytes[2] + ".x";
                     xenaxData.SetManual = true;
@@ -1127,6 +1128,7 @@ namespace XENAX_Ethernet_Installer {
                 // set read only for devices in bootmode
                 foreach (DataGridViewRow row in dataGridView.Rows)
                 {
+                    updateTableStatus((XenaxData)row.DataBoundItem);
                     if (((XenaxData)row.DataBoundItem).CmdAnswerF7.fwState.Equals("BO"))
                     {
                         row.Cells["Select"].ReadOnly = false;
@@ -1356,9 +1358,9 @@ namespace XENAX_Ethernet_Installer {
                 uiValues.versionLoader = tempValues.bootloaderVersion;
                 uiValues.versionLoaderWM = tempValues.bootloaderWebMotionVersion;
                 uiValues.versionBMHW = tempValues.busmoduleHwVersion;
-                // The hardware id is shown in decimal behind a "0x" prefix. Example: a byte value
-                // of 16 is shown as "0x16".
-                uiValues.versionBMHWID = Convert.ToString(tempValues.busmoduleHardwareID).Insert(0, "0x");
+                // The hardware id is shown in hexadecimal behind a "0x" prefix. Example: a byte
+                // value of 16 is shown as "0x10".
+                uiValues.versionBMHWID = tempValues.busmoduleHardwareID.ToString("X2").Insert(0, "0x");
                 uiValues.versionBMSW = tempValues.busmoduleSwVersion;
                 uiValues.versionBMType = XenaxData.getBusModulType(tempValues.busmoduleSystemID);
 
@@ -1493,15 +1495,14 @@ namespace XENAX_Ethernet_Installer {
         }
 
         /// <summary>
-        /// Only rows counted by DisplayedRowCount are processed, that is rows currently visible on
-        /// screen. Each selected one is unticked and locked.
+        /// Every selected row is unticked and locked.
         /// </summary>
         private void backgroundWorkerSetIP_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             progressBar.Style = ProgressBarStyle.Blocks;
             activateViewElement();
             this.Cursor = System.Windows.Forms.Cursors.Default;
 
-            int i = dataGridView.DisplayedRowCount(false) - 1;
+            int i = dataGridView.Rows.Count - 1;
             for (; i >= 0; i--) {
                 if ((bool)dataGridView.Rows[i].Cells["Select"].Value == true) {
                     dataGridView.Rows[i].Cells["Select"].Value = false;
@@ -2854,9 +2855,9 @@ namespace XENAX_Ethernet_Installer {
                     if (xenaxUpdate == UpdateTypes.FirmwareSIG) {
                         Thread.Sleep(10000);
                     }
-                    xenaxUpdateTemp = UpdateTypes.None;
                     j++;
                 }
+                xenaxUpdateTemp = UpdateTypes.None;
             }
             // Reads CurrentRow from the worker thread. It needs a current row to exist in the
             // grid.
@@ -3152,6 +3153,7 @@ namespace XENAX_Ethernet_Installer {
 
         private void RebootTcpOnError(ITransfer transfer, TransferXENAXError error) {
             loadDataStartObj xenaxObj = (loadDataStartObj)transfer.UserContext;
+            xenaxObj.transFinishEv.Set();
             GUIHelper.InvokeIfRequired(richTextBoxErrorDetail, r => r.Visible = true);
             GUIHelper.InvokeIfRequired(richTextBoxErrorDetail,
                   r => r.AppendText(">Error: From " + xenaxObj.row.IpAddress.ToString() +
