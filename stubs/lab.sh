@@ -28,7 +28,9 @@ start)
     ip -n $PROG link set veth-prog up
     ip -n $CTL link set lo up
     ip -n $CTL link set veth-ctl up
-    ip -n $CTL route add 10.77.0.0/24 dev veth-ctl
+    # an address of the device itself (scope link, so a flush of the controllers keeps it)
+    # holds the route to the program side
+    ip -n $CTL addr add 10.77.0.250/24 dev veth-ctl scope link
     ip netns exec $CTL mono "$standin" "$file" veth-ctl >"$LAB_DIR/standin.log" 2>&1 &
     echo $! >"$LAB_DIR/standin.pid"
     for _ in $(seq 50); do grep -q "^stand-in:" "$LAB_DIR/standin.log" && break; sleep 0.2; done
