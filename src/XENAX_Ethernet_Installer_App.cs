@@ -428,15 +428,11 @@ namespace XENAX_Ethernet_Installer {
                     else
                     {
                         listXenaxAddDevice.Add(searchXENAXUnicast(System.Net.IPAddress.Parse(ipAddress)));
-                        // The probe result is appended first and removed again if it is null. The
-                        // message appears only when the list is then empty.
+                        // The probe result is appended first and removed again if it is null.
                         if (listXenaxAddDevice[listXenaxAddDevice.Count - 1] == null)
                         {
                             listXenaxAddDevice.Remove(listXenaxAddDevice[listXenaxAddDevice.Count - 1]);
-                            if (listXenaxAddDevice.Count == 0)
-                            {
-                                GUIHelper.ShowInfo("No XENAX® found");
-                            }
+                            GUIHelper.ShowInfo("No XENAX® found");
                         }
                         else
                         {

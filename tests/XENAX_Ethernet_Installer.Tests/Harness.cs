@@ -95,7 +95,21 @@ namespace XENAX_Ethernet_Installer.Tests
         /// </summary>
         public static void OnDialog<T>(Action<T> handler) where T : Form
         {
-            Run(() => dialogs[typeof(T)] = form => handler((T)form));
+            OnDialog(typeof(T), form => handler((T)form));
+        }
+
+        public static void OnDialog(Type type, Action<Form> handler)
+        {
+            Run(() => dialogs[type] = handler);
+        }
+
+        /// <summary>
+        /// Runs work on a worker and fails when it has not ended within the time.
+        /// </summary>
+        public static void Within(int seconds, Action work)
+        {
+            System.Threading.Tasks.Task task = System.Threading.Tasks.Task.Run(work);
+            Assert.True(task.Wait(seconds * 1000), "did not end within " + seconds + " s");
         }
 
         public static List<string> TakeMessages()

@@ -80,5 +80,103 @@ namespace XENAX_Ethernet_Installer.Tests
             Assert.Contains("Software Version 2.00", tree);
             Assert.DoesNotContain("License", tree);
         }
+
+        [Fact]
+        public void ChooseCard_KeepsOneTickedAndSavesItOnClose()
+        {
+            CheckedListBox cards = app.Get<CheckedListBox>("checkListBoxSelectIP");
+            Ui.Run(() => cards.SetItemChecked(0, false));
+            Assert.True(Ui.Run(() => cards.GetItemChecked(0)));
+
+            Settings.Default.SelectedNIC = "192.0.2.1";
+            app.Call("XENAX_Ethernet_Installer_FormClosing", app.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.Equal("10.77.0.1", Settings.Default.SelectedNIC);
+        }
+
+        [Fact]
+        public void AddDevice_AddsTheProbedRowAndReportsBadAddresses()
+        {
+            AddDevice("10.77.0.11");
+            XenaxData row = app.Row("10.77.0.11");
+            Assert.Equal("Xvi48V8", row.Type);
+            Assert.Equal("Axis_X", row.Namen);
+            app.EnterRow("10.77.0.11");
+            Assert.Contains("LINAX, FORCE", app.Tree);
+
+            AddDevice("10.77.0.11");
+            AddDevice("10.77.0.99");
+            AddDevice("10.77.0");
+            Assert.Equal(new[] { "IP-Address is already present", "No XENAX® found", "IP-Address is invalid" }, Ui.TakeMessages());
+            Assert.Single(app.Rows);
+        }
+
+        void AddDevice(string ip)
+        {
+            Ui.OnDialog<AddDevice_Form>(form =>
+            {
+                ((TextBox)Reflect.Get(form, "textBoxIP")).Text = ip;
+                ((Button)Reflect.Get(form, "buttonOK")).PerformClick();
+            });
+            app.Click("btn_AddDevice_Click");
+        }
+
+        [Fact]
+        public void Identify_TogglesSelectedControllersAndSkipsXPort()
+        {
+            app.Search();
+            app.Select("10.77.0.11", "10.77.0.13");
+            app.Click("btn_Ident_Click");
+            Assert.Equal("Identification active", app.Row("10.77.0.11").Status);
+            Assert.Equal("Identification active", app.Row("10.77.0.13").Status);
+            Assert.Equal("Online", app.Row("10.77.0.12").Status);
+
+            app.Click("btn_Ident_Click");
+            Assert.Equal("Online", app.Row("10.77.0.11").Status);
+            standIn.WaitFor("10.77.0.13 Xvi75V8S Gantry: 80 identification off");
+
+            app.Select("10.77.0.14");
+            app.Click("btn_Ident_Click");
+            Assert.Contains("Identification is not possible on Xvi75V8 controllers", app.Log);
+        }
+
+        [Fact]
+        public void IncrementIP_HandsOutConsecutiveAddressesAndMarksABadStart()
+        {
+            app.Search();
+            app.Select("10.77.0.11", "10.77.0.13", "10.77.0.14", "10.77.0.15");
+            TextBox start = app.Get<TextBox>("textBox_IncIP");
+            Ui.Run(() => start.Text = "10.77.0.50");
+            app.Click("btn_IncrementIP_Click");
+            Assert.Equal(new[] { "10.77.0.50", "10.77.0.x", "10.77.0.51", "10.77.0.52", "" }, app.Rows.Select(r => r.NewIPAddress));
+
+            Ui.Run(() => start.Text = "10.77.0");
+            app.Click("btn_IncrementIP_Click");
+            Assert.Equal(System.Drawing.Color.Red, Ui.Run(() => start.BackColor));
+        }
+
+        [Fact]
+        public void EditRows_ChecksTypedValuesAndTheHeaderBoxTicksAll()
+        {
+            app.Search();
+            DataGridView grid = app.Grid;
+            Ui.Run(() =>
+            {
+                grid.CurrentCell = grid.Rows[1].Cells["NewIPAddress"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "10.77.0.300";
+                grid.CurrentCell = grid.Rows[1].Cells["Namen"];
+            });
+            Assert.Equal(System.Drawing.Color.Red, Ui.Run(() => grid.Rows[1].Cells["NewIPAddress"].Style.BackColor));
+            Assert.False(app.Row("10.77.0.12").Select);
+
+            Ui.Run(() => grid.Rows[2].Cells["Select"].Value = false);
+            Assert.Equal("", app.Row("10.77.0.13").NewIPAddress);
+
+            CheckBox header = app.Get<CheckBox>("headerCheckBox");
+            Ui.Run(() => header.Checked = true);
+            app.Call("headerCheckBoxClick", header);
+            Assert.All(app.Rows, r => Assert.True(r.Select));
+            Assert.Equal("10.77.0.x", app.Row("10.77.0.13").NewIPAddress);
+        }
     }
 }
