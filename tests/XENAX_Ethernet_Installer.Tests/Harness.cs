@@ -122,12 +122,12 @@ namespace XENAX_Ethernet_Installer.Tests
             }
         }
 
-        public static void WaitUntil(Func<bool> condition, int seconds = 30)
+        public static void WaitUntil(Func<bool> condition, int seconds = 30, Func<string> describe = null)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (!Run(condition))
             {
-                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out waiting");
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out waiting " + (describe == null ? "" : describe()));
                 Thread.Sleep(100);
             }
         }

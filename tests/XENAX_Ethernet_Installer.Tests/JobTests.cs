@@ -178,5 +178,146 @@ namespace XENAX_Ethernet_Installer.Tests
             Assert.All(app.Rows, r => Assert.True(r.Select));
             Assert.Equal("10.77.0.x", app.Row("10.77.0.13").NewIPAddress);
         }
+
+        [Fact]
+        public void WriteConfig_MovesRenamesAndReportsARefusal()
+        {
+            app.Search();
+            XenaxData axisY = app.Row("10.77.0.12"), gantry = app.Row("10.77.0.13"), gripper = app.Row("10.77.0.14");
+            Ui.Run(() =>
+            {
+                axisY.NewIPAddress = "10.77.0.52";
+                gantry.NewIPAddress = "10.77.0.53";
+                gantry.SubNetMask = "255.0.255.0";
+                gantry.UseFDCommand = true;
+                gripper.NewIPAddress = "10.77.0.54";
+                gripper.Namen = "Gripper_2";
+                gripper.UseFDCommand = true;
+                gripper.UseC2Command = true;
+            });
+            app.Select("10.77.0.12", "10.77.0.13", "10.77.0.14");
+            app.Click("btn_SetNewIP_Click");
+            Ui.WaitUntil(() => (bool)Reflect.Get(app.Form, "setIPFinish") && app.Idle, 60);
+
+            Assert.Equal("Configuration changed", axisY.Status);
+            Assert.Equal("Configuration changed", gripper.Status);
+            Assert.Equal("Error", gantry.Status);
+            Assert.Contains(">Error: Invalid subnet mask from IP: 10.77.0.13", app.Log);
+            standIn.WaitFor("Axis_Y: moves to 10.77.0.52");
+            standIn.WaitFor("C2 name set to \"Gripper_2\"");
+            standIn.WaitFor("Gripper_2: moves to 10.77.0.54");
+            Assert.All(app.Rows, r => Assert.False(r.Select));
+        }
+
+        [Fact]
+        public void WriteConfig_RefusesBadInputBeforeWriting()
+        {
+            app.Search();
+            XenaxData axisX = app.Row("10.77.0.11"), axisY = app.Row("10.77.0.12");
+            app.Select("10.77.0.11");
+            Ui.Run(() => axisX.NewIPAddress = "10.77.0.300");
+            app.Click("btn_SetNewIP_Click");
+            Ui.Run(() => axisX.NewIPAddress = "10.77.0.12");
+            app.Click("btn_SetNewIP_Click");
+            Ui.Run(() =>
+            {
+                axisX.NewIPAddress = "10.77.0.60";
+                axisX.Namen = "Axis#1";
+                ((Dictionary<string, bool>)Reflect.Get(app.Form, "nameChanged"))[axisX.MACAddress] = true;
+            });
+            app.Click("btn_SetNewIP_Click");
+            Assert.Equal(new[] { "One or more of the new IP Addresses have an invalid format",
+                                 "One or more of the new IP Addresses have already been assigned" }, Ui.TakeMessages().Take(2));
+            Assert.False((bool)Reflect.Get(app.Form, "setIPFinish"));
+            Assert.DoesNotContain("settings", standIn.Log);
+        }
+
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "xenax-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// What the dialog does with a file picked by its Browse... button.
+        /// </summary>
+        static void Browse(Form dialog, string button, string file)
+        {
+            Reflect.Call(dialog, "getPath", Reflect.Get(dialog, button), new OpenFileDialog { FileName = file });
+        }
+
+        [Fact]
+        public void Update_LoadsFirmwareAndApplicationToEverySelectedController()
+        {
+            string dir = TempDir();
+            string firmware = Path.Combine(dir, "fw.mot"), application = Path.Combine(dir, "app.json");
+            File.WriteAllLines(firmware, new[] { "S00600004844521B", "S1130000285F245F2212226A000424290008237C2A", "S9030000FC" });
+            File.WriteAllText(application, "{\n  \"program\": [\"MOV 100\", \"WAIT 5\"]\n}");
+            app.Search();
+            app.Select("10.77.0.11", "10.77.0.12");
+            Ui.OnDialog<XENAX_Update>(form =>
+            {
+                Browse(form, "buttonFirmware", firmware);
+                Browse(form, "buttonApplication", application);
+                Assert.True(((Label)Reflect.Get(form, "labelAppWarning")).Visible);
+                ((Button)Reflect.Get(form, "buttonUpdate")).PerformClick();
+            });
+            app.Click("btn_Update_Click");
+            Ui.WaitUntil(() => app.Idle, 90);
+
+            Assert.Equal("APPL download finished", app.Row("10.77.0.11").Status);
+            Assert.Equal("APPL download finished", app.Row("10.77.0.12").Status);
+            Assert.Equal(100, app.Row("10.77.0.11").Progress);
+            standIn.WaitFor("Axis_X: FW transfer finished: 3 lines");
+            standIn.WaitFor("Axis_Y: JSON transfer finished: 3 lines");
+        }
+
+        [Fact]
+        public void Update_SendsWebMotionToAnXPortOverTftp()
+        {
+            string dir = TempDir();
+            string webMotion = Path.Combine(dir, "web.lxi");
+            byte[] header = System.Text.Encoding.ASCII.GetBytes("LXI header CoB0 ");
+            byte[] body = System.Text.Encoding.ASCII.GetBytes("CoB1" + new string('w', 1500));
+            File.WriteAllBytes(webMotion, header.Concat(body).ToArray());
+            app.Search();
+            app.Select("10.77.0.14");
+            Ui.OnDialog<XENAX_Update>(form =>
+            {
+                Browse(form, "buttonWebMotion", webMotion);
+                ((Button)Reflect.Get(form, "buttonUpdate")).PerformClick();
+            });
+            app.Click("btn_Update_Click");
+            Ui.WaitUntil(() => app.Idle, 60, () => app.Log + standIn.Log + app.Row("10.77.0.14").Status);
+
+            Assert.Equal("WM update finished", app.Row("10.77.0.14").Status);
+            standIn.WaitFor("TFTP WEB1 (octet) finished: " + body.Length + " bytes");
+        }
+
+        [Fact]
+        public void Update_OfMixedTypesMatchesApplicationsByAddress()
+        {
+            string dir = TempDir();
+            string forAxisX = Path.Combine(dir, "app_10.77.0.11.json"), forGripper = Path.Combine(dir, "app_10.77.0.14.txt");
+            File.WriteAllText(forAxisX, "{ \"program\": [] }");
+            File.WriteAllLines(forGripper, new[] { "10 MOV 100", "20 WAIT 5", "30 END" });
+            app.Search();
+            app.Select("10.77.0.11", "10.77.0.13", "10.77.0.14");
+            Ui.OnDialog<XENAX_Update_Applications>(form =>
+            {
+                InstallerPersistentSettings.UpdateApplications = new List<string> { forAxisX, forGripper };
+                ((TextBox)Reflect.Get(form, "textBoxApplication")).Text = dir + "\\ - Multiple";
+                ((Button)Reflect.Get(form, "buttonUpdate")).PerformClick();
+            });
+            app.Click("btn_Update_Click");
+            Ui.WaitUntil(() => app.Idle, 60);
+
+            Assert.Equal("APPL download finished", app.Row("10.77.0.11").Status);
+            Assert.Equal("APPL download finished", app.Row("10.77.0.14").Status);
+            Assert.Contains(">Warning: App for controller with IP: 10.77.0.13 not found!", app.Log);
+            standIn.WaitFor("Gripper: APPL transfer finished: 3 lines");
+            standIn.WaitFor("Axis_X: JSON transfer finished: 1 lines");
+        }
     }
 }
