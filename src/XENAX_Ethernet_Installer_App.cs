@@ -1922,7 +1922,7 @@ namespace XENAX_Ethernet_Installer {
                     try {
                         Process.Start(url);
                     } catch (System.ComponentModel.Win32Exception) {
-                        Process.Start("IExplore.exe", url);
+                        Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "IExplore.exe", url);
                     }
                     dataGridView.CurrentCell.Style.ForeColor = System.Drawing.Color.Blue;
                 } else if (dataGridView.Columns[e.ColumnIndex].Name.Equals("NewIPAddress") && setIPFinish) {
@@ -1932,7 +1932,7 @@ namespace XENAX_Ethernet_Installer {
                         try {
                             Process.Start(url);
                         } catch (System.ComponentModel.Win32Exception) {
-                            Process.Start("IExplore.exe", url);
+                            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "IExplore.exe", url);
                         }
                         dataGridView.CurrentCell.Style.ForeColor = System.Drawing.Color.Blue;
                     }
@@ -3067,15 +3067,13 @@ namespace XENAX_Ethernet_Installer {
         }
 
         /// <summary>
-        /// The grid row is removed by its index in listXenax before the item itself is removed.
-        /// This relies on both having the same order at that moment.
+        /// Removing the item from listXenax removes its grid row through the binding.
         /// </summary>
         private void Remove(List<XenaxData> selectedRows) {
             progressBar.Style = ProgressBarStyle.Marquee;
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
             this.deactivateViewElement();
             foreach (XenaxData selectedRow in selectedRows) {
-                dataGridView.Rows.RemoveAt(listXenax.IndexOf(selectedRow));
                 listXenax.Remove(selectedRow);
             }
             progressBar.Style = ProgressBarStyle.Blocks;

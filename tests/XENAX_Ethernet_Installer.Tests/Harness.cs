@@ -75,7 +75,7 @@ namespace XENAX_Ethernet_Installer.Tests
                     handled.Add(form);
                     Action<Form> handler = dialogs[form.GetType()];
                     dialogs.Remove(form.GetType());
-                    handler(form);
+                    form.BeginInvoke((MethodInvoker)(() => handler(form)));
                 }
             }
         }
@@ -162,7 +162,8 @@ namespace XENAX_Ethernet_Installer.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
     }

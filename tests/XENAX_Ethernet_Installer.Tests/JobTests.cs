@@ -319,5 +319,202 @@ namespace XENAX_Ethernet_Installer.Tests
             standIn.WaitFor("Gripper: APPL transfer finished: 3 lines");
             standIn.WaitFor("Axis_X: JSON transfer finished: 1 lines");
         }
+
+        [Fact]
+        public void Update_OfMoreThanFifteenControllersRunsEveryBatch()
+        {
+            standIn.Dispose();
+            string lines = "";
+            for (int i = 101; i <= 117; i++)
+            {
+                lines += "Xvi48V8 10.77.0." + i + " 00-50-C2-48-01-" + i.ToString("X2") + " Axis" + i + " fw=4.123\n";
+            }
+            string firmware = Path.Combine(TempDir(), "fw.mot");
+            File.WriteAllLines(firmware, new[] { "S00600004844521B", "S9030000FC" });
+            using (StandIn many = new StandIn(lines))
+            {
+                app.Search();
+                Ui.OnDialog<XENAX_Update>(form =>
+                {
+                    Browse(form, "buttonFirmware", firmware);
+                    ((Button)Reflect.Get(form, "buttonUpdate")).PerformClick();
+                });
+                app.Click("btn_Update_Click");
+                Ui.WaitUntil(() => app.Idle, 120);
+
+                Assert.Equal(17, app.Rows.Count);
+                Assert.All(app.Rows, r => Assert.Equal("FW update finished", r.Status));
+                Assert.Equal(17, many.Log.Split('\n').Count(l => l.Contains("FW transfer finished: 2 lines")));
+            }
+        }
+
+        [Fact]
+        public void Update_OfWebMotionWithoutTftpEndsInError()
+        {
+            standIn.Dispose();
+            string webMotion = Path.Combine(TempDir(), "web.lxi");
+            File.WriteAllText(webMotion, "header CoB1 body");
+            using (new StandIn("Xvi75V8 10.77.0.14 00-20-4A-75-00-14 Gripper fw=3.950 notftp\n"))
+            {
+                app.Search();
+                Ui.OnDialog<XENAX_Update>(form =>
+                {
+                    Browse(form, "buttonWebMotion", webMotion);
+                    ((Button)Reflect.Get(form, "buttonUpdate")).PerformClick();
+                });
+                app.Click("btn_Update_Click");
+                Ui.WaitUntil(() => app.Idle, 60);
+
+                Assert.Equal("Error", app.Row("10.77.0.14").Status);
+                Assert.Contains(">Error: From 10.77.0.14:  TFTP upload", app.Log);
+            }
+        }
+
+        [Fact]
+        public void AppBackup_WritesOneFilePerControllerAndListsTheMissing()
+        {
+            Load("10.77.0.11", 16385, true, new List<string> { "{", "\"program\": [\"MOV 100\"]", "}" });
+            Load("10.77.0.14", 12000, false, new List<string> { "10 MOV 100", "20 END" });
+            string dir = TempDir();
+            app.Search();
+            app.Select("10.77.0.11", "10.77.0.12", "10.77.0.14");
+            Ui.OnDialog(typeof(CommonDialog).GetNestedType("DialogForm", System.Reflection.BindingFlags.NonPublic), form =>
+            {
+                List<Control> controls = form.Controls.Cast<Control>().ToList();
+                controls.OfType<ComboBox>().First(c => c.Text == "Backup").Text = Path.Combine(dir, "Backup");
+                controls.OfType<Button>().First(c => c.Text == "Save").PerformClick();
+            });
+            app.Click("btn_AppBackup_Click");
+            Ui.WaitUntil(() => app.Idle && File.Exists(Path.Combine(dir, "Backup_10.77.0.14")) && File.Exists(Path.Combine(dir, "Backup_10.77.0.11.txt")), 30);
+
+            Assert.Equal("{\n  \"program\": [\n    \"MOV 100\"\n  ]\n}", File.ReadAllText(Path.Combine(dir, "Backup_10.77.0.11.txt")).Replace("\r", ""));
+            Assert.Equal(new[] { "10 MOV 100", "20 END" }, File.ReadAllLines(Path.Combine(dir, "Backup_10.77.0.14")));
+            Assert.Equal("APPL saved", app.Row("10.77.0.11").Status);
+            Assert.Equal("APPL not saved", app.Row("10.77.0.12").Status);
+            Ui.WaitUntil(() => Ui.TakeMessages().Any(m => m.Contains("Missing controller(s): \n\t- 10.77.0.12\n")));
+        }
+
+        /// <summary>
+        /// Gives a controller an application, as an update does.
+        /// </summary>
+        static void Load(string ip, int port, bool json, List<string> lines)
+        {
+            System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+            TransferXENAXData.ITransfer transfer = new TransferXENAXData.TransferXENAX(ip, port, json).LoadAppliaction();
+            transfer.OnFinished += t => done.Set();
+            transfer.Start(new List<List<string>> { lines });
+            Assert.True(done.WaitOne(10000));
+        }
+
+        [Fact]
+        public void ContextMenu_SelectsRefreshesRemovesAndReboots()
+        {
+            app.Search();
+            Reflect.Set(app.Form, "rowUnderMouse", app.Row("10.77.0.12"));
+            app.Call("sameTypeToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("sameTypeToolStripMenuItem4"), EventArgs.Empty);
+            Assert.Equal(new[] { "10.77.0.11", "10.77.0.12", "10.77.0.15" }, app.Rows.Where(r => r.Select).Select(r => r.IpAddress));
+
+            app.Call("selectedToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("selectedToolStripMenuItem"), EventArgs.Empty);
+            Assert.Equal(2, standIn.Log.Split('\n').Count(l => l.Contains("Axis_Y: F8 configuration read")));
+
+            app.Call("allButSelectedToolStripMenuItem1_Click", app.Get<ToolStripMenuItem>("allButSelectedToolStripMenuItem1"), EventArgs.Empty);
+            Assert.Equal(new[] { "10.77.0.11", "10.77.0.12", "10.77.0.15" }, app.Rows.Select(r => r.IpAddress).OrderBy(ip => ip));
+
+            Reflect.Set(app.Form, "rowUnderMouse", app.Row("10.77.0.11"));
+            app.Call("thisToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("thisToolStripMenuItem2"), EventArgs.Empty);
+            Assert.Equal("Rebooting", app.Row("10.77.0.11").Status);
+            standIn.WaitFor("Axis_X: RESET");
+        }
+
+        [Fact]
+        public void Reboot_OfAnUnreachableControllerReportsAndReturns()
+        {
+            app.Search();
+            standIn.Dispose();
+            Reflect.Set(app.Form, "rowUnderMouse", app.Row("10.77.0.12"));
+            Ui.Within(30, () => app.Call("thisToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("thisToolStripMenuItem2"), EventArgs.Empty));
+            Assert.Equal("Rebooting", app.Row("10.77.0.12").Status);
+            Ui.WaitUntil(() => app.Log.Contains(">Error: From 10.77.0.12:  RESET transfer"));
+        }
+
+        [Fact]
+        public void OpenWebPage_OpensTheControllersAddress()
+        {
+            string dir = TempDir(), opened = Path.Combine(dir, "opened"), browser = Path.Combine(dir, "browser");
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$@\" >> " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            app.Search();
+            DataGridView grid = app.Grid;
+            Ui.Run(() => grid.CurrentCell = grid.Rows[0].Cells["IpAddress"]);
+            app.Call("dataGridView_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["IpAddress"].Index, 0));
+            Ui.WaitUntil(() => File.Exists(opened) && File.ReadAllText(opened).Contains("http://10.77.0.11"));
+        }
+
+        [Fact]
+        public void Configure_SavesSpeedAndRangeAndTheNextSearchUsesThem()
+        {
+            Settings.Default.netSpeed = "default";
+            Ui.OnDialog<Configure_Ethernet_Installer>(form =>
+            {
+                ((RadioButton)Reflect.Get(form, "radioButtonFast")).Checked = true;
+                ((CheckBox)Reflect.Get(form, "checkBoxUseIPRange")).Checked = true;
+                ((TextBox)Reflect.Get(form, "textBoxLowerBoundary")).Text = "10.77.0.11";
+                ((TextBox)Reflect.Get(form, "textBoxUpperBoundary")).Text = "10.77.0";
+                ((Button)Reflect.Get(form, "buttonOK")).PerformClick();
+                Assert.Equal("default", Settings.Default.netSpeed);
+                ((TextBox)Reflect.Get(form, "textBoxUpperBoundary")).Text = "10.77.0.13";
+                ((Button)Reflect.Get(form, "buttonOK")).PerformClick();
+            });
+            app.Call("ToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("configureToolStripMenuItem"), EventArgs.Empty);
+
+            Assert.Equal(new[] { "The lower and upper boundary must be valid IP addresses." }, Ui.TakeMessages());
+            Assert.Equal(500, app.Get<int>("connectionTimeout"));
+            Assert.True(Settings.Default.useIPRange);
+            app.Search();
+            Assert.Equal(new[] { "10.77.0.11", "10.77.0.12", "10.77.0.13" }, app.Rows.Select(r => r.IpAddress));
+        }
+
+        [Fact]
+        public void About_OpensAndCloses()
+        {
+            string version = null;
+            Ui.OnDialog<About_Form>(form =>
+            {
+                version = ((Label)Reflect.Get(form, "labelVersion")).Text;
+                ((Button)Reflect.Get(form, "buttonOK")).PerformClick();
+            });
+            app.Call("ToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("aboutToolStripMenuItem"), EventArgs.Empty);
+            Assert.Equal("Version 1.0.0", version);
+        }
+
+        [Fact]
+        public void SavedPaths_AreOfferedAgainAtTheNextStart()
+        {
+            string firmware = Path.Combine(TempDir(), "fw48.mot");
+            File.WriteAllText(firmware, "S9030000FC");
+            app.Search();
+            app.Select("10.77.0.11");
+            Ui.OnDialog<XENAX_Update>(form =>
+            {
+                Browse(form, "buttonFirmware", firmware);
+                form.Close();
+            });
+            app.Click("btn_Update_Click");
+            InstallerPersistentSettings.FirmwareXvi48 = null;
+
+            using (App next = new App())
+            {
+                Assert.Equal(firmware, InstallerPersistentSettings.FirmwareXvi48);
+                string shown = Ui.Run(() =>
+                {
+                    using (XENAX_Update dialog = new XENAX_Update(app.Row("10.77.0.11")))
+                    {
+                        return ((TextBox)Reflect.Get(dialog, "textBoxFirmware")).Text;
+                    }
+                });
+                Assert.Equal(firmware, shown);
+            }
+        }
     }
 }
