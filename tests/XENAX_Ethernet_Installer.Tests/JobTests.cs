@@ -196,6 +196,9 @@ namespace XENAX_Ethernet_Installer.Tests
                 gripper.UseC2Command = true;
             });
             app.Select("10.77.0.12", "10.77.0.13", "10.77.0.14");
+            // a grid that shows fewer rows than it holds
+            DataGridView grid = app.Grid;
+            Ui.Run(() => app.Get<Panel>("panelDataGridView").Height = 60);
             app.Click("btn_SetNewIP_Click");
             Ui.WaitUntil(() => (bool)Reflect.Get(app.Form, "setIPFinish") && app.Idle, 60);
 
@@ -207,6 +210,7 @@ namespace XENAX_Ethernet_Installer.Tests
             standIn.WaitFor("C2 name set to \"Gripper_2\"");
             standIn.WaitFor("Gripper_2: moves to 10.77.0.54");
             Assert.All(app.Rows, r => Assert.False(r.Select));
+            Assert.True(Ui.Run(() => grid.Rows[3].ReadOnly));
         }
 
         [Fact]
