@@ -22,8 +22,8 @@ namespace ControllerStandIn
 {
     static class Program
     {
-        const int ConfigPort = 30718;
-        const int CommandPort = 10001;
+        public const int ConfigPort = 30718;
+        public const int CommandPort = 10001;
         public static string Device = "veth-ctl";
         public static List<Controller> Controllers = new List<Controller>();
         static readonly object output = new object();
@@ -80,9 +80,6 @@ namespace ControllerStandIn
             foreach (byte b in bytes) hash = (hash ^ b) * 16777619;
             return hash.ToString("x8");
         }
-
-        public static int ConfigPortNumber { get { return ConfigPort; } }
-        public static int CommandPortNumber { get { return CommandPort; } }
     }
 
     class Controller
@@ -173,8 +170,8 @@ namespace ControllerStandIn
                 if (addAddress) Program.Ip("addr add " + Address + "/32 dev " + Program.Device);
                 config = new UdpClient();
                 config.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                config.Client.Bind(new IPEndPoint(Address, Program.ConfigPortNumber));
-                commands = new TcpListener(Address, Program.CommandPortNumber);
+                config.Client.Bind(new IPEndPoint(Address, Program.ConfigPort));
+                commands = new TcpListener(Address, Program.CommandPort);
                 commands.Start();
                 transfers = new TcpListener(Address, socketPort);
                 transfers.Start();
@@ -421,7 +418,7 @@ namespace ControllerStandIn
                 newBaud = ReadBigEndian(frame, 24, 4);
                 if (!new[] { 9600, 19200, 38400, 57600, 115200 }.Contains(newBaud)) status |= 4;
             }
-            if (newSocket <= 0 || newSocket > 65535 || newSocket == Program.CommandPortNumber) status |= 1;
+            if (newSocket <= 0 || newSocket > 65535 || newSocket == Program.CommandPort) status |= 1;
 
             IPAddress newAddress = new IPAddress(frame.Skip(4).Take(4).ToArray());
             Log(frame[3].ToString("X2") + " settings: address " + newAddress + ", host bits " + newHostBits +

@@ -231,7 +231,7 @@ namespace XENAX_Ethernet_Installer.Tests
         {
             string result = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            transfer.OnProgress += (t, p) => progress.Add(p.TransferredLines * 100 / p.TotalLines);
+            if (progress != null) transfer.OnProgress += (t, p) => progress.Add(p.TransferredLines * 100 / p.TotalLines);
             transfer.OnFinished += t => { result = "finished"; done.Set(); };
             transfer.OnError += (t, e) => { result = "error: " + e; done.Set(); };
             transfer.Start(data);
