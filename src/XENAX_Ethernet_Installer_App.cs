@@ -3049,12 +3049,15 @@ namespace XENAX_Ethernet_Installer {
 
         /// <summary>
         /// Removes each row and probes its address again, which replaces the row with freshly read
-        /// data. setIPFinish stays set only while some row still shows ConfigChange.
+        /// data. setIPFinish stays set only while some row still shows ConfigChange. Leaving the
+        /// current cell first ends its edit on its own row: a grid row removed under an edit
+        /// hands that edit to the item that moves into its place.
         /// </summary>
         private void Refresh(List<XenaxData> selectedRows) {
             progressBar.Style = ProgressBarStyle.Marquee;
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
             this.deactivateViewElement();
+            dataGridView.CurrentCell = null;
             foreach (XenaxData selectedRow in selectedRows) {
                 if (listXenax.Remove(selectedRow)) {
                     AddDevice(selectedRow.IpAddress);
@@ -3067,12 +3070,14 @@ namespace XENAX_Ethernet_Installer {
         }
 
         /// <summary>
-        /// Removing the item from listXenax removes its grid row through the binding.
+        /// Removing the item from listXenax removes its grid row through the binding. The current
+        /// cell is left first, as in Refresh.
         /// </summary>
         private void Remove(List<XenaxData> selectedRows) {
             progressBar.Style = ProgressBarStyle.Marquee;
             Cursor = System.Windows.Forms.Cursors.WaitCursor;
             this.deactivateViewElement();
+            dataGridView.CurrentCell = null;
             foreach (XenaxData selectedRow in selectedRows) {
                 listXenax.Remove(selectedRow);
             }

@@ -418,11 +418,17 @@ namespace XENAX_Ethernet_Installer.Tests
             app.Call("sameTypeToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("sameTypeToolStripMenuItem4"), EventArgs.Empty);
             Assert.Equal(new[] { "10.77.0.11", "10.77.0.12", "10.77.0.15" }, app.Rows.Where(r => r.Select).Select(r => r.IpAddress));
 
+            // A Name cell of a row that goes is current, so the grid edits it (CellEnter) while the rows go.
+            DataGridView grid = app.Grid;
+            Ui.Run(() => grid.CurrentCell = grid.Rows[1].Cells["Namen"]);
             app.Call("selectedToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("selectedToolStripMenuItem"), EventArgs.Empty);
             Assert.Equal(2, standIn.Log.Split('\n').Count(l => l.Contains("Axis_Y: F8 configuration read")));
+            Assert.Equal(new[] { "10.77.0.11 Axis_X", "10.77.0.12 Axis_Y", "10.77.0.13 Gantry", "10.77.0.14 Gripper", "10.77.0.15 Spare" },
+                app.Rows.Select(r => r.IpAddress + " " + r.Namen).OrderBy(row => row));
 
+            Ui.Run(() => grid.CurrentCell = grid.Rows[2].Cells["Namen"]);
             app.Call("allButSelectedToolStripMenuItem1_Click", app.Get<ToolStripMenuItem>("allButSelectedToolStripMenuItem1"), EventArgs.Empty);
-            Assert.Equal(new[] { "10.77.0.11", "10.77.0.12", "10.77.0.15" }, app.Rows.Select(r => r.IpAddress).OrderBy(ip => ip));
+            Assert.Equal(new[] { "10.77.0.11 Axis_X", "10.77.0.12 Axis_Y", "10.77.0.15 Spare" }, app.Rows.Select(r => r.IpAddress + " " + r.Namen).OrderBy(row => row));
 
             Reflect.Set(app.Form, "rowUnderMouse", app.Row("10.77.0.11"));
             app.Call("thisToolStripMenuItem_Click", app.Get<ToolStripMenuItem>("thisToolStripMenuItem2"), EventArgs.Empty);
