@@ -3033,7 +3033,7 @@ namespace XENAX_Ethernet_Installer {
                 richTextBoxErrorDetail.Visible = true;
                 richTextBoxErrorDetail.AppendText(">Error: From " + startObj.row.IpAddress.ToString() + ":  " + error.ToString() + Environment.NewLine);
             }));
-            startObj.row.State = XenaxData.XenaxState.ErrorFW;
+            startObj.row.State = (startObj.upType == UpdateTypes.Applications) ? XenaxData.XenaxState.ErrorAppl : XenaxData.XenaxState.ErrorFW;
             startObj.transFinishEv.Set();
         }
 

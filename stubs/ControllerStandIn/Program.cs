@@ -320,7 +320,22 @@ namespace ControllerStandIn
             }
             if (answer != null)
             {
-                socket.Send(answer, answer.Length, from);
+                Answer(socket, answer, from);
+            }
+        }
+
+        /// <summary>
+        /// An answer that cannot be sent (no route back to the sender) is dropped.
+        /// </summary>
+        void Answer(UdpClient socket, byte[] answer, IPEndPoint to)
+        {
+            try
+            {
+                socket.Send(answer, answer.Length, to);
+            }
+            catch (SocketException e)
+            {
+                Log("answer to " + to + " dropped: " + e.Message);
             }
         }
 
@@ -423,7 +438,7 @@ namespace ControllerStandIn
             IPAddress newAddress = new IPAddress(frame.Skip(4).Take(4).ToArray());
             Log(frame[3].ToString("X2") + " settings: address " + newAddress + ", host bits " + newHostBits +
                 ", socket " + newSocket + ", baud " + newBaud + ", status " + status);
-            socket.Send(new byte[] { 0, 0, status, 0xfb }, 4, from);
+            Answer(socket, new byte[] { 0, 0, status, 0xfb }, from);
             if (status != 0) return;
 
             hostBits = newHostBits;
@@ -573,6 +588,12 @@ namespace ControllerStandIn
                         Send(stream, "OK>");
                     }
                     if (ReadCommand(stream) != "END") return;
+                    if (kind == "JSON" && !IsJson(lines))
+                    {
+                        Log("JSON transfer refused: " + lines.Count + " lines that are not JSON");
+                        Send(stream, "ERR application is not JSON>");
+                        return;
+                    }
                     if (kind == "APPL" || kind == "JSON") application = lines;
                     Send(stream, "DONE>");
                     Log(kind + " transfer finished: " + lines.Count + " lines, checksum " +
@@ -596,6 +617,22 @@ namespace ControllerStandIn
                 {
                     Send(stream, "ERR unknown command>");
                 }
+            }
+        }
+
+        /// <summary>
+        /// A controller that runs JSON applications takes only JSON text.
+        /// </summary>
+        static bool IsJson(List<string> lines)
+        {
+            try
+            {
+                Newtonsoft.Json.Linq.JToken.Parse(String.Join("\n", lines));
+                return true;
+            }
+            catch (Newtonsoft.Json.JsonException)
+            {
+                return false;
             }
         }
 

@@ -304,13 +304,15 @@ namespace XENAX_Ethernet_Installer.Tests
         {
             string dir = TempDir();
             string forAxisX = Path.Combine(dir, "app_10.77.0.11.json"), forGripper = Path.Combine(dir, "app_10.77.0.14.txt");
+            string linesForAxisY = Path.Combine(dir, "app_10.77.0.12.txt");
             File.WriteAllText(forAxisX, "{ \"program\": [] }");
             File.WriteAllLines(forGripper, new[] { "10 MOV 100", "20 WAIT 5", "30 END" });
+            File.WriteAllLines(linesForAxisY, new[] { "PO 500", "WA 100" });
             app.Search();
-            app.Select("10.77.0.11", "10.77.0.13", "10.77.0.14");
+            app.Select("10.77.0.11", "10.77.0.12", "10.77.0.13", "10.77.0.14");
             Ui.OnDialog<XENAX_Update_Applications>(form =>
             {
-                InstallerPersistentSettings.UpdateApplications = new List<string> { forAxisX, forGripper };
+                InstallerPersistentSettings.UpdateApplications = new List<string> { forAxisX, forGripper, linesForAxisY };
                 ((TextBox)Reflect.Get(form, "textBoxApplication")).Text = dir + "\\ - Multiple";
                 ((Button)Reflect.Get(form, "buttonUpdate")).PerformClick();
             });
@@ -320,6 +322,9 @@ namespace XENAX_Ethernet_Installer.Tests
             Assert.Equal("APPL download finished", app.Row("10.77.0.11").Status);
             Assert.Equal("APPL download finished", app.Row("10.77.0.14").Status);
             Assert.Contains(">Warning: App for controller with IP: 10.77.0.13 not found!", app.Log);
+            // A JSON controller refuses an application of lines.
+            Assert.Equal("Application download failed", Ui.Run(() => app.Grid.Rows[1].Cells["Status"].ToolTipText));
+            Assert.Contains(">Error: From 10.77.0.12:  JSON transfer to 10.77.0.12:16385 failed: controller answered \"ERR", app.Log);
             standIn.WaitFor("Gripper: APPL transfer finished: 3 lines");
             standIn.WaitFor("Axis_X: JSON transfer finished: 1 lines");
         }
