@@ -21,11 +21,6 @@ namespace XENAX_Ethernet_Installer.GUI
             get { return typeof(int); }
         }
 
-        public override object DefaultNewRowValue
-        {
-            get { return 0; }
-        }
-
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,
                                       DataGridViewElementStates cellState, object value, object formattedValue,
                                       string errorText, DataGridViewCellStyle cellStyle,

@@ -40,11 +40,6 @@ namespace Tftp.Net
             TransferredBytes = transferredBytes;
             TotalBytes = totalBytes;
         }
-
-        public override string ToString()
-        {
-            return TransferredBytes + "/" + TotalBytes + " bytes";
-        }
     }
 
     public class TftpTransferError

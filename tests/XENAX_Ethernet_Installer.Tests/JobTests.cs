@@ -9,7 +9,7 @@ using Xunit;
 namespace XENAX_Ethernet_Installer.Tests
 {
     /// <summary>
-    /// One test a job of shared/JOBS.md, through the main window against the controller stand-in.
+    /// One test a job, through the main window against the controller stand-in.
     /// </summary>
     public class JobTests : IDisposable
     {
@@ -38,7 +38,10 @@ namespace XENAX_Ethernet_Installer.Tests
             CheckedListBox cards = app.Get<CheckedListBox>("checkListBoxSelectIP");
             Assert.Equal(new[] { "10.77.0.1" }, Ui.Run(() => cards.CheckedItems.Cast<object>().Select(i => i.ToString()).ToArray()));
             Assert.NotNull(app.Get<PictureBox>("pictureBoxLogo").Image);
-            Assert.NotNull(Ui.Run(() => app.Form.Icon));
+            MemoryStream shown = new MemoryStream(), expected = new MemoryStream();
+            Ui.Run(() => app.Form.Icon.Save(shown));
+            ((System.Drawing.Icon)new System.ComponentModel.ComponentResourceManager(typeof(XENAX_Ethernet_Installer_App)).GetObject("$this.Icon")).Save(expected);
+            Assert.Equal(expected.ToArray(), shown.ToArray());
         }
 
         [Fact]

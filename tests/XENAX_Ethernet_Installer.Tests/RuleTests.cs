@@ -182,7 +182,6 @@ namespace XENAX_Ethernet_Installer.Tests
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 }
             });
-            Ui.WaitUntil(() => true);
             Assert.Equal(new[] { "Firmware path is invalid or file does not exist.", "Please browse for Application files again." }, Ui.TakeMessages());
         }
     }
