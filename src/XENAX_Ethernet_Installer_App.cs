@@ -562,8 +562,7 @@ namespace XENAX_Ethernet_Installer {
         /// new thread, because StoreApplications blocks on dialogs marshalled to the UI thread.
         /// </summary>
         private void GetAppProgress() {
-            this.expectedApps--;
-            if (this.expectedApps == 0) {
+            if (Interlocked.Decrement(ref this.expectedApps) == 0) {
                 //write files
                 new Thread(StoreApplications).Start();
             }
@@ -578,7 +577,7 @@ namespace XENAX_Ethernet_Installer {
             updateTableStatusCallback uiUpd = new updateTableStatusCallback(updateTableStatus);
 
             dialog.Title = "Save application(s) as";
-            dialog.Filter = "txt files (*.txt)|no extension|(*)|*.txt|All files (*.*)|*.*";
+            dialog.Filter = "txt files (*.txt)|*.txt|no extension (*)|*|All files (*.*)|*.*";
             dialog.FilterIndex = 3;
             dialog.RestoreDirectory = true;
 
@@ -626,18 +625,27 @@ namespace XENAX_Ethernet_Installer {
 
                 //wait for all conversions to finish before writing to disk
                 Task.WaitAll(dataConvTask);
+                Task[] saveTask = new Task[apps.Count];
+                i = 0;
                 foreach (var app in apps) {
-                    Task.Factory.StartNew(app.Save);
+                    saveTask[i++] = Task.Factory.StartNew(app.Save);
                 }
 
-                //set as success
-                succeeded = true;
+                try {
+                    Task.WaitAll(saveTask);
+                    //set as success
+                    succeeded = true;
+                } catch (AggregateException e) {
+                    this.Invoke((MethodInvoker)(() => {
+                        GUIHelper.ShowError(e.InnerException.Message);
+                    }));
+                }
             }
 
             //update GUI
             //ensure to call on UI thread
             foreach (XenaxData row in listXenax.Where(row => row.Select)) {
-                if (res != DialogResult.OK) {
+                if (!succeeded) {
                     row.State = XenaxData.XenaxState.ApplBackupNSaved;
                 } else {
                     row.State = errors.Contains(row.IpAddress) ? XenaxData.XenaxState.ApplBackupNSaved : XenaxData.XenaxState.ApplBackupSaved;
@@ -716,9 +724,10 @@ namespace XENAX_Ethernet_Installer {
                         listXenaxAddDevice.Add(searchXENAXUnicast(System.Net.IPAddress.Parse(listXenaxAddDevice[idxListXenaxAddDevice].IpAddress)));
                         if (listXenaxAddDevice[listXenaxAddDevice.Count - 1] == null) {
                             listXenaxAddDevice.Remove(listXenaxAddDevice[listXenaxAddDevice.Count - 1]);
-                            listXenaxAddDevice.Remove(listXenaxAddDevice[idxListXenaxAddDevice]);
+                            listXenaxAddDevice.Remove(listXenaxAddDevice[idxListXenaxAddDevice--]);
                         } else {
-                            listXenax.Add(listXenaxAddDevice[listXenaxAddDevice.Count - 1]);
+                            // listXenax is bound to the grid, so the row is added on the UI thread.
+                            dataGridView.Invoke((MethodInvoker)(() => listXenax.Add(listXenaxAddDevice[listXenaxAddDevice.Count - 1])));
                             getInfoFromXENAX(listXenax[listXenax.Count - 1]);
                         }
                     }
@@ -795,8 +804,9 @@ namespace XENAX_Ethernet_Installer {
         /// </summary>
         private XenaxData searchXENAXUnicast(System.Net.IPAddress ipAddress) {
             XenaxData xenaxData = null;
+            UdpClient udpClient = null;
             try {
-                UdpClient udpClient = getUdpClient();
+                udpClient = getUdpClient();
                 IPEndPoint recvIpEndPoint = new IPEndPoint(ipAddress, 0);
                 XenaxData.commandAnswerF7 cmdAF7;
                 Byte[] ipBytes = recvIpEndPoint.Address.GetAddressBytes();
@@ -815,6 +825,9 @@ namespace XENAX_Ethernet_Installer {
 
             } catch {
                 xenaxData = null;
+                if (udpClient != null) {
+                    udpClient.Close();
+                }
             }
 
             return xenaxData;
@@ -909,20 +922,20 @@ namespace XENAX_Ethernet_Installer {
             try {
                 client = getTcpClient();
                 netStream = null;
-                this.timeOutObject.Reset();
 
-                // The connect runs asynchronously so that it can be bounded. TcpConnectCallBack
-                // sets timeOutObject whether the connect succeeds or fails. The event is shared by
-                // the whole form, so it is reset just before each connect.
-                client.BeginConnect(rowParam.IpEndpoint.Address, TCP_CONFIG_SOCKET, new AsyncCallback(this.TcpConnectCallBack), client);
+                // The connect runs asynchronously so that it can be bounded. Its own wait handle
+                // is signalled whether the connect succeeds or fails, so connects running in
+                // parallel do not end each other's waits.
+                IAsyncResult connect = client.BeginConnect(rowParam.IpEndpoint.Address, TCP_CONFIG_SOCKET, new AsyncCallback(this.TcpConnectCallBack), client);
                 // The wait is connectionTimeout / 50. That is 60 ms for the default 3000, 10 ms
-                // for "fast" (500) and 120 ms for "slow" (6000). If the event is not signalled in
-                // that time, Connected is still checked before giving up.
-                if (this.timeOutObject.WaitOne(TimeSpan.FromMilliseconds(connectionTimeout / 50), false)) {
+                // for "fast" (500) and 120 ms for "slow" (6000). If the connect has not completed
+                // in that time, Connected is still checked before giving up.
+                if (connect.AsyncWaitHandle.WaitOne(TimeSpan.FromMilliseconds(connectionTimeout / 50), false)) {
                     netStream = client.GetStream();
                 } else if (client.Connected) {
                     netStream = client.GetStream();
                 } else {
+                    client.Close();
                     return false;
                 }
                 // Discards any bytes that were already waiting on the connection, so that the
@@ -937,6 +950,8 @@ namespace XENAX_Ethernet_Installer {
                     // marked OnlineBootloader.
                     if (sendCmd("t", netStream, true) == "T:Xv75V8") {
                         rowParam.State = XenaxData.XenaxState.OnlineBootloader;
+                        netStream.Close();
+                        client.Close();
                         return false;
                     }
                 }
@@ -1053,7 +1068,7 @@ namespace XENAX_Ethernet_Installer {
                             read += netStream.Read(receiveBytes, read, receiveBytes.Length - read);
                             loop++;
                         } while (receiveBytes[read - 1] != 0x3e && loop < 5 && !checkBootloader);  //0x3e = ">"
-                        if (loop >= 5) {
+                        if (receiveBytes[read - 1] != 0x3e && loop >= 5) {
                             receiveBytes = null;
                         } else {
                             if (!checkBootloader) {
@@ -1081,8 +1096,8 @@ namespace XENAX_Ethernet_Installer {
 
         /// <summary>
         /// Completion of the connect started in getTCPInfoFromXENAX. Failures in EndConnect are
-        /// ignored here. The finally block always signals timeOutObject, so the waiting thread is
-        /// released immediately instead of sitting out the full timeout.
+        /// ignored here. The finally block always signals timeOutObject; getTCPInfoFromXENAX waits
+        /// on the connect's own handle instead.
         /// </summary>
         private void TcpConnectCallBack(IAsyncResult asyncresult) {
             try {
@@ -1646,12 +1661,14 @@ namespace XENAX_Ethernet_Installer {
                             } else {
                                 GUIHelper.ShowError(error.Message);
                             }
+                            udpClient.Close();
                             return;
                         } else if (e is WrongCommandException) {
                             this.Invoke((MethodInvoker)(() => {
                                 richTextBoxErrorDetail.AppendText(@">Error: " + e.Message +
                                                                   @" from IP: " + localRow.IpAddress);
                             }));
+                            udpClient.Close();
                             return;
                         }
                     }
@@ -2323,7 +2340,7 @@ namespace XENAX_Ethernet_Installer {
                                 } else {
                                     xenaxParams.socketport = parsedValue;
                                 }
-                                xenaxData.SocketPort = xenaxParams.socketport;
+                                xenaxData.SocketPort = parsedValue;
                                 e.Node.BackColor = System.Drawing.Color.White;
                             } else {
                                 e.Node.EndEdit(true);
@@ -2535,7 +2552,7 @@ namespace XENAX_Ethernet_Installer {
         /// is accepted.
         /// </summary>
         public static bool isIP(string IP) {
-            return Regex.IsMatch(IP, @"\b((" + OneIPPlace + @")\.){3}(" + OneIPPlace + @")$\b");
+            return Regex.IsMatch(IP, @"^((" + OneIPPlace + @")\.){3}(" + OneIPPlace + @")$\b");
         }
 
         private int getHostBits(string submask) {
@@ -3034,6 +3051,12 @@ namespace XENAX_Ethernet_Installer {
                 richTextBoxErrorDetail.AppendText(">Error: From " + startObj.row.IpAddress.ToString() + ":  " + error.ToString() + Environment.NewLine);
             }));
             startObj.row.State = (startObj.upType == UpdateTypes.Applications) ? XenaxData.XenaxState.ErrorAppl : XenaxData.XenaxState.ErrorFW;
+            if (startObj.upType == UpdateTypes.BackupApplications) {
+                // A failed backup delivered no application and still counts as ended.
+                startObj.fileName[0].Clear();
+                startObj.fileName[0].Add("n/a");
+                GetAppProgress();
+            }
             startObj.transFinishEv.Set();
         }
 

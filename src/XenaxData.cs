@@ -158,7 +158,7 @@ namespace XENAX_Ethernet_Installer
         byte[] _cmdAnswerD2;
 
         Control _objUiControl;
-        XenaxState _state;
+        XenaxState? _state;
         XenaxState _stateOld;
         bool _ident;
 
@@ -702,7 +702,7 @@ namespace XENAX_Ethernet_Installer
         {
             get
             {
-                return _state;
+                return _state.GetValueOrDefault();
             }
             set
             {
@@ -984,8 +984,6 @@ namespace XENAX_Ethernet_Installer
         /// <returns>True if the device answered the ping.</returns>
         public bool TryPing(string ip = null)
         {
-            // Ping is not disposed here.
-            Ping pingSender = new Ping();
             PingOptions options = new PingOptions();
 
             // Use the default Ttl value which is 128,
@@ -1001,7 +999,11 @@ namespace XENAX_Ethernet_Installer
             // Without an argument this pings the stored endpoint address, which must be set.
             ip = (ip == null) ? IpAddress : ip;
             // A host name that cannot be resolved throws instead of returning false.
-            PingReply reply = pingSender.Send(ip, timeout, buffer, options);
+            PingReply reply;
+            using (Ping pingSender = new Ping())
+            {
+                reply = pingSender.Send(ip, timeout, buffer, options);
+            }
 
             return (reply.Status == IPStatus.Success);
         }

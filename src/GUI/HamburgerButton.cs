@@ -37,20 +37,19 @@ namespace XENAX_Ethernet_Installer.GUI
 
         /// <summary>
         /// Draws three 16 by 3 pixel bars 5 pixels apart, at y = 3, 8 and 13, which fit inside the
-        /// 20 by 19 control. The brush and graphics are disposed here because this method creates
-        /// them.
+        /// 20 by 19 control. The brush is disposed here because this method creates it; the
+        /// graphics belong to the paint event.
         /// </summary>
         private void HamburgerButton_Paint(object sender, PaintEventArgs e)
         {
             SolidBrush s = new SolidBrush(Color.WhiteSmoke);
-            Graphics g = this.CreateGraphics();
+            Graphics g = e.Graphics;
 
             g.FillRectangle(s, new Rectangle(2, 3, 16, 3));
             g.FillRectangle(s, new Rectangle(2, 8, 16, 3));
             g.FillRectangle(s, new Rectangle(2, 13,16, 3));
 
             s.Dispose();
-            g.Dispose();
         }
 
         protected override void Dispose(bool disposing)

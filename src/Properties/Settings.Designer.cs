@@ -25,7 +25,7 @@ namespace XENAX_Ethernet_Installer.Properties
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("String.Empty")]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string SelectedNIC {
             get {
                 return ((string)(this["SelectedNIC"]));

@@ -109,8 +109,21 @@ namespace XENAX_Ethernet_Installer.Tests
             AddDevice("10.77.0.11");
             AddDevice("10.77.0.99");
             AddDevice("10.77.0");
-            Assert.Equal(new[] { "IP-Address is already present", "No XENAX® found", "IP-Address is invalid" }, Ui.TakeMessages());
+            AddDevice("1.10.77.0.11");
+            Assert.Equal(new[] { "IP-Address is already present", "No XENAX® found", "IP-Address is invalid", "IP-Address is invalid" }, Ui.TakeMessages());
             Assert.Single(app.Rows);
+
+            // A search outside the IP range probes the added controllers again, past one that no longer answers.
+            AddDevice("10.77.0.12");
+            AddDevice("10.77.0.13");
+            standIn.Dispose();
+            using (new StandIn("Xvi48V8 10.77.0.11 00-50-C2-48-00-11 Axis_X fw=4.123\nXvi75V8S 10.77.0.13 00-50-C2-75-00-13 Gantry fw=4.201\n"))
+            {
+                Settings.Default.useIPRange = true;
+                Settings.Default.lowerBoundary = Settings.Default.upperBoundary = "10.77.0.11";
+                app.Search();
+                Assert.Equal(new[] { "10.77.0.11", "10.77.0.13" }, app.Rows.Select(r => r.IpAddress).OrderBy(ip => ip));
+            }
         }
 
         void AddDevice(string ip)
@@ -388,14 +401,15 @@ namespace XENAX_Ethernet_Installer.Tests
             Load("10.77.0.11", 16385, true, new List<string> { "{", "\"program\": [\"MOV 100\"]", "}" });
             Load("10.77.0.14", 12000, false, new List<string> { "10 MOV 100", "20 END" });
             string dir = TempDir();
-            app.Search();
-            app.Select("10.77.0.11", "10.77.0.12", "10.77.0.14");
-            Ui.OnDialog(typeof(CommonDialog).GetNestedType("DialogForm", System.Reflection.BindingFlags.NonPublic), form =>
+            Action<string> saveAs = name => Ui.OnDialog(typeof(CommonDialog).GetNestedType("DialogForm", System.Reflection.BindingFlags.NonPublic), form =>
             {
                 List<Control> controls = form.Controls.Cast<Control>().ToList();
-                controls.OfType<ComboBox>().First(c => c.Text == "Backup").Text = Path.Combine(dir, "Backup");
+                controls.OfType<ComboBox>().First(c => c.Text == "Backup").Text = Path.Combine(dir, name);
                 controls.OfType<Button>().First(c => c.Text == "Save").PerformClick();
             });
+            app.Search();
+            app.Select("10.77.0.11", "10.77.0.12", "10.77.0.14");
+            saveAs("Backup");
             app.Click("btn_AppBackup_Click");
             Ui.WaitUntil(() => app.Idle && File.Exists(Path.Combine(dir, "Backup_10.77.0.14")) && File.Exists(Path.Combine(dir, "Backup_10.77.0.11.txt")), 30);
 
@@ -404,6 +418,15 @@ namespace XENAX_Ethernet_Installer.Tests
             Assert.Equal("APPL saved", app.Row("10.77.0.11").Status);
             Assert.Equal("APPL not saved", app.Row("10.77.0.12").Status);
             Ui.WaitUntil(() => Ui.TakeMessages().Any(m => m.Contains("Missing controller(s): \n\t- 10.77.0.12\n")));
+
+            // A file that cannot be written is reported and its controller's application is not saved.
+            Directory.CreateDirectory(Path.Combine(dir, "Locked_10.77.0.14"));
+            app.Select("10.77.0.14");
+            saveAs("Locked");
+            app.Click("btn_AppBackup_Click");
+            Ui.WaitUntil(() => app.Idle, 30);
+            Assert.Equal("APPL not saved", app.Row("10.77.0.14").Status);
+            Assert.Contains(Ui.TakeMessages(), m => m.Contains("Locked_10.77.0.14"));
         }
 
         /// <summary>
